@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+
+namespace GoogleMobileAds.Api {
+// The IAP response type.
+public enum PurchaseResolutionType {
+  /// <summary>
+  /// Failure is 0, so an unset resolution reads as Failure.
+  /// </summary>
+  Failure,
+  Success,
+  Cancelled,
+  InvalidProduct
+}
+}

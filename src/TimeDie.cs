@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class TimeDie 
+{
+
+    /// <summary>
+    /// timeDie and myModel are passed by value, so the countdown and the new model stay local to
+    /// this call.
+    /// </summary>
+    public void timeDie(BaseAllEnemyModel myModel, float timeDie , GameObject enemy)
+    {
+        if( timeDie>=0f && myModel.typeEnemyNow == TypeSwitchAnimations.DIE)
+        {
+
+            timeDie -= Time.deltaTime;
+        }
+
+        else if(timeDie<0f && myModel.typeEnemyNow == TypeSwitchAnimations.DIE)
+        {
+            myModel = new MeleeWarriorsModel();
+            // Lifts the enemy by half its collider height so its bottom, not its centre, sits on
+            // the start row.
+            enemy.transform.position = new Vector2(myModel.startPosition.x, myModel.startPosition.y + enemy.GetComponentInChildren<BoxCollider2D>().bounds.extents.y);
+        }
+    }
+}

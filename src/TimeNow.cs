@@ -1,0 +1,114 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+public class TimeNow : MonoBehaviour {
+
+	public int saveNowHours;
+	public int saveNowMinutes;
+	public int saveNowDay;
+
+	public int hours;
+	public int minutes;
+	public int day;
+
+	float timeBlaBla;
+	public Sprite takeMoney;
+	public Sprite take5xMoney;
+	public Image moneyButton;
+	public GameObject buttonTime;
+	public List<GameObject> allButton;
+	public int countToPutButton;
+
+	// Use this for initialization
+	void Start () {
+		hours = PlayerPrefs.GetInt("saveNowHours");
+		minutes = PlayerPrefs.GetInt ("saveNowMinutes");
+		day = PlayerPrefs.GetInt ("saveNowDay");
+		saveNowDay = System.DateTime.Now.Day;
+		buttonTime.GetComponentInChildren<Button>().interactable = true;
+
+		countToPutButton = PlayerPrefs.GetInt ("countToPutButton");
+		if  (countToPutButton == 3){
+			moneyButton.sprite = take5xMoney;
+		}else{
+			moneyButton.sprite = takeMoney;
+		}
+
+	}
+	
+
+	void FixedUpdate(){
+		saveNowHours = System.DateTime.Now.TimeOfDay.Hours;
+		saveNowMinutes = System.DateTime.Now.TimeOfDay.Minutes;
+		if(day!=saveNowDay){
+			// Minutes since the last claim. On a different day, 24 hours are added: saved 23:30
+			// and now 00:45 gives (0+24-23)*60+15 = 75.
+			timeBlaBla = Math.Abs((saveNowHours+24 - hours)*60 + (saveNowMinutes - minutes));
+			// The new day is kept only in memory; it is saved only by SaveDate.
+			day = saveNowDay;
+		}
+		else{
+			timeBlaBla = Math.Abs((saveNowHours - hours)*60 + (saveNowMinutes - minutes));
+		}
+
+		Debug.Log (timeBlaBla);
+		// The button is enabled only after 60 minutes and once an ad is loaded.
+		if(timeBlaBla < 60 || !Ads.isLoaded()){
+			buttonTime.GetComponentInChildren<Button>().interactable = false;
+			buttonTime.GetComponentInChildren<Image>().color = Color.gray;
+		} else {
+			buttonTime.GetComponentInChildren<Button>().interactable = true;
+			buttonTime.GetComponentInChildren<Image>().color = Color.white;
+		}
+	}
+
+	void SaveDate(){
+		hours = saveNowHours;
+		minutes = saveNowMinutes;
+		day = saveNowDay;
+		PlayerPrefs.SetInt("saveNowDay",saveNowDay);
+		PlayerPrefs.SetInt("saveNowHours",saveNowHours);
+		PlayerPrefs.SetInt("saveNowMinutes",saveNowMinutes);
+	}
+
+	/// <summary>
+	/// Every fourth claim gives 2500 gold and the others give 1000. The counter returns to 0 after
+	/// the fourth claim.
+	/// </summary>
+	public void UseButton(){
+		SaveDate ();
+
+		int countMoney = PlayerPrefs.GetInt ("gold");
+
+		countToPutButton ++;
+		PlayerPrefs.SetInt ("countToPutButton", countToPutButton);
+
+		// The 5x sprite shows when the counter is 3, meaning the next claim pays the larger
+		// amount.
+		if (countToPutButton == 3) {
+			moneyButton.sprite = take5xMoney;
+		} else {
+			moneyButton.sprite = takeMoney;
+		}
+
+		if (countToPutButton == 4 ) {
+			countMoney += 2500;
+			countToPutButton= 0;
+			PlayerPrefs.SetInt ("countToPutButton", countToPutButton);
+		} else {
+			countMoney += 1000;
+		}
+
+		PlayerPrefs.SetInt("gold", countMoney);
+
+		for (int i = 0; i < allButton.Count; i++) {
+			allButton [i].GetComponentInChildren<BuyItemInterface>().reloadDate();
+		}
+
+		Ads.show ();
+	}
+
+
+}
