@@ -26,6 +26,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void StartGame(){
 		GameObject.Find ("Canvas").GetComponentInChildren<AudioSource> ().Play ();
+		PlayerPrefs.SetInt ("GameLevel", 1);
 		Application.LoadLevel (1);
 	}
 
