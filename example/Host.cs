@@ -59,7 +59,7 @@ public static class Host
         Drag(x, y, x, y, 0);
     }
 
-    /// <summary>A finger that begins at the first point, moves to the second over a few frames and ends there.</summary>
+    /// <summary>A finger that begins at the first point, moves to the second over a few frames, ends there and is gone on the next frame.</summary>
     public static void Drag(float x1, float y1, float x2, float y2, int moves = 6)
     {
         Vector2 from = new Vector2(x1, y1), step = (new Vector2(x2, y2) - from) * (1f / Math.Max(moves, 1));
@@ -67,6 +67,7 @@ public static class Host
         for (int i = 1; i <= moves; i++) Touch(TouchPhase.Moved, from + step * i, step);
         Touch(TouchPhase.Ended, new Vector2(x2, y2), Vector2.zero);
         Input.touches = new Touch[0];
+        Frames(1);
     }
 
     static void Touch(TouchPhase phase, Vector2 position, Vector2 delta)
@@ -119,7 +120,7 @@ public static class Host
 
     static string Number(float value)
     {
-        return value.ToString("0.00", CultureInfo.InvariantCulture);
+        return (value == 0f ? 0f : value).ToString("0.00", CultureInfo.InvariantCulture);
     }
 
     /// <summary>Reads commands until quit, the end of input, or the game quitting.</summary>

@@ -216,7 +216,7 @@ public class AchievementScript : MonoBehaviour {
 			countUseLaser += value;
 			PlayerPrefs.SetInt("countUseLaser",countUseLaser);
 			switch(countUseLaser){
-			case 101:
+			case 80:
 				achUnlocked.GetComponentInChildren<AchUnlock> ().start = true;
 				break;
 				

@@ -150,14 +150,25 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>World position and rotation; a parent only carries its children's active state.</summary>
+    /// <summary>World position and rotation; a move carries the children along.</summary>
     public sealed class Transform : Component
     {
-        public Vector3 position;
+        Vector3 place;
         public Quaternion rotation = Quaternion.identity;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent { get; private set; }
+
+        public Vector3 position
+        {
+            get { return place; }
+            set
+            {
+                Vector3 move = value - place;
+                place = value;
+                foreach (Transform child in children) child.position = child.position + move;
+            }
+        }
 
         public void SetParent(Transform newParent)
         {
