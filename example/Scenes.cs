@@ -1,6 +1,7 @@
 // The example's scenes, built in code as Unity would load them: each object with the fields an
 // inspector would set. Art is blank: placeholder sprites, clips and animator controllers that
 // carry only a name.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -87,11 +88,9 @@ public static class Scenes
         pages.AddComponent<Animator>();
         menu.changeSprite = pages.AddComponent<ChangeSprite>();
         menu.changeSprite.allSprite = Art<Sprite>("tutorial", 5);
-        LeftButton left = Make("LeftButton", menu.tutorial).AddComponent<LeftButton>();
-        RightButton right = Make("RightButton", menu.tutorial).AddComponent<RightButton>();
-        left.changeSprite = right.changeSprite = pages;
-        menu.changeSprite.leftButton = Press(left.gameObject, "left", left.clickButton);
-        menu.changeSprite.rightButton = Press(right.gameObject, "right", right.clickButton);
+        GameObject[] arrows = Arrows("", menu.tutorial, pages, left => left.clickButton, right => right.clickButton);
+        menu.changeSprite.leftButton = arrows[0];
+        menu.changeSprite.rightButton = arrows[1];
 
         ChoseLevel levels = Make("PlayLevelButton", menu.startLevel).AddComponent<ChoseLevel>();
         Press(levels.gameObject, null, levels.startLevel);
@@ -100,11 +99,9 @@ public static class Scenes
         levels.openLevel = Art<Sprite>("openLevel", 4);
         levels.silverLevel = Art<Sprite>("silverLevel", 4);
         levels.goldLevel = Art<Sprite>("goldLevel", 4);
-        left = Make("LevelLeftButton", menu.startLevel).AddComponent<LeftButton>();
-        right = Make("LevelRightButton", menu.startLevel).AddComponent<RightButton>();
-        left.changeSprite = right.changeSprite = levels.gameObject;
-        levels.leftButton = Press(left.gameObject, "left", left.clickButtonStartLevel);
-        levels.rightButton = Press(right.gameObject, "right", right.clickButtonStartLevel);
+        arrows = Arrows("Level", menu.startLevel, levels.gameObject, left => left.clickButtonStartLevel, right => right.clickButtonStartLevel);
+        levels.leftButton = arrows[0];
+        levels.rightButton = arrows[1];
 
         GameObject page = Make("AchievementPage", menu.achievementPanel);
         AchievementManager achievements = page.AddComponent<AchievementManager>();
@@ -127,11 +124,9 @@ public static class Scenes
         images.useLaser = Art<Sprite>("useLaser", 2);
         images.useElectroDoor = Art<Sprite>("useElectroDoor", 2);
         images.destroyMyCastle = Art<Sprite>("destroyMyCastle", 2);
-        left = Make("AchievementLeftButton", menu.achievementPanel).AddComponent<LeftButton>();
-        right = Make("AchievementRightButton", menu.achievementPanel).AddComponent<RightButton>();
-        left.changeSprite = right.changeSprite = page;
-        achievements.leftButton = Press(left.gameObject, "left", left.clickAchievementButton);
-        achievements.rightButton = Press(right.gameObject, "right", right.clickAchievementButton);
+        arrows = Arrows("Achievement", menu.achievementPanel, page, left => left.clickAchievementButton, right => right.clickAchievementButton);
+        achievements.leftButton = arrows[0];
+        achievements.rightButton = arrows[1];
     }
 
     /// <summary>Scenes 1 to 4: one map each; the scripts read which from GameLevel.</summary>
@@ -362,6 +357,15 @@ public static class Scenes
         System.Reflection.FieldInfo maxSprite = typeof(T).GetField("maxSprite");
         if (maxSprite != null) maxSprite.SetValue(item, Art<Sprite>(name + "Max"));
         return item;
+    }
+
+    /// <summary>A pager's two arrow buttons, wired to the handlers for that pager.</summary>
+    static GameObject[] Arrows(string prefix, GameObject panel, GameObject pager, Func<LeftButton, UnityAction> back, Func<RightButton, UnityAction> next)
+    {
+        LeftButton left = Make(prefix + "LeftButton", panel).AddComponent<LeftButton>();
+        RightButton right = Make(prefix + "RightButton", panel).AddComponent<RightButton>();
+        left.changeSprite = right.changeSprite = pager;
+        return new[] { Press(left.gameObject, "left", back(left)), Press(right.gameObject, "right", next(right)) };
     }
 
     /// <summary>Makes the object a button, with its picture and its click.</summary>

@@ -124,7 +124,7 @@ namespace UnityEngine
             foreach (GameObject go in SceneObjects().Where(go => go.activeInHierarchy).ToList())
                 foreach (Rigidbody2D body in go.components.OfType<Rigidbody2D>())
                 {
-                    body.velocity = body.velocity + (Physics2D.gravity * body.gravityScale + body.force * (1f / body.mass)) * dt;
+                    body.velocity = body.velocity + (Physics2D.gravity * body.gravityScale + body.force) * dt;
                     body.force = Vector2.zero;
                     go.transform.position = go.transform.position + (Vector3)(body.velocity * dt);
                 }

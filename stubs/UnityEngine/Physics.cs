@@ -15,24 +15,21 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
-        public float mass = 1f;
         internal Vector2 force;
 
-        /// <summary>A force acts over the next physics step; an impulse changes the velocity at once.</summary>
+        /// <summary>A force acts over the next physics step; an impulse changes the velocity at once (the mass is 1).</summary>
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            if (mode == ForceMode2D.Impulse) velocity = velocity + force * (1f / mass);
+            if (mode == ForceMode2D.Impulse) velocity = velocity + force;
             else this.force = this.force + force;
         }
     }
 
     public abstract class Collider2D : Behaviour
     {
-        public Vector2 offset;
-
         public Bounds bounds
         {
-            get { return new Bounds(transform.position + (Vector3)offset, Size()); }
+            get { return new Bounds(transform.position, Size()); }
         }
 
         internal abstract Vector3 Size();

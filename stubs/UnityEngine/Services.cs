@@ -29,12 +29,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-
         public static int GetInt(string key)
         {
             object value;
@@ -59,7 +53,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void Save()
+        static void Save()
         {
             if (path == null) return;
             File.WriteAllLines(path, values.Select(pair => pair.Key + (pair.Value is int ? " int " : " float ")
