@@ -34,7 +34,10 @@ public class AchUnlock : MonoBehaviour {
         {
             if (moveUP == 0)
             {
-                gameObject.GetComponentInChildren<AudioSource>().Play();
+                if (!gameObject.GetComponentInChildren<AudioSource>().isPlaying)
+                {
+                    gameObject.GetComponentInChildren<AudioSource>().Play();
+                }
                 this.gameObject.transform.position += new Vector3(0, speed * Time.deltaTime, 0);
                 if (this.gameObject.transform.position.y >= endPosition)
                 {

@@ -102,7 +102,7 @@ public class AchievementScript : MonoBehaviour {
 			case 30:
 				achUnlocked.GetComponentInChildren<AchUnlock> ().start = true;
 				break;
-			case 200:
+			case 250:
 				achUnlocked.GetComponentInChildren<AchUnlock> ().start = true;
 				break;
 			case 1001:

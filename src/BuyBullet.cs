@@ -37,8 +37,7 @@ public class BuyBullet : BuyItemModel, BuyItemInterface{
 
 	public void reloadDate(){
 		goldNow = PlayerPrefs.GetInt ("gold");
-		// Strictly greater, so gold equal to the price still disables the button.
-		if (goldNow > costForBuy) {
+		if (goldNow >= costForBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

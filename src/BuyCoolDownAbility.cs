@@ -53,7 +53,7 @@ public class BuyCoolDownAbility : BuyItemModel, BuyItemInterface{
 		// Cost grows quadratically: level 1 costs (10+5)*1*5 = 75, level 2 costs (10+10)*2*5 =
 		// 200.
 		costForBuy = (10+5*countNow)*countNow*5;
-		if (goldNow > costForBuy && countNow < maxCountBuy) {
+		if (goldNow >= costForBuy && countNow < maxCountBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

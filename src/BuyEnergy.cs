@@ -38,8 +38,8 @@ public class BuyEnergy : BuyItemModel, BuyItemInterface{
 
 	public void reloadDate(){
 		goldNow = PlayerPrefs.GetInt ("gold");
-		// Gold must exceed 30; exactly 30 leaves the button grey.
-		if (goldNow > costForBuy) {
+		// Gold must reach 30; less leaves the button grey.
+		if (goldNow >= costForBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

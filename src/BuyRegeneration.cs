@@ -54,7 +54,7 @@ public class BuyRegeneration : BuyItemModel, BuyItemInterface{
 		// Cost is 10 times the square of the level: level 1 costs 10, level 5 costs 250, level 40
 		// costs 16000.
 		costForBuy = countNow*10*countNow;
-		if (goldNow > costForBuy && countNow < maxCountBuy) {
+		if (goldNow >= costForBuy && countNow < maxCountBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

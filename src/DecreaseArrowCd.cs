@@ -51,7 +51,7 @@ public class DecreaseArrowCd : BuyItemModel, BuyItemInterface{
 		goldNow = PlayerPrefs.GetInt ("gold");
 		// Level 1 costs (10+5)*1*5 = 75, level 10 costs (10+50)*10*5 = 3000.
 		costForBuy = (10+5*countNow)*countNow*5;
-		if (goldNow > costForBuy && countNow < maxCountBuy) {
+		if (goldNow >= costForBuy && countNow < maxCountBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

@@ -54,7 +54,7 @@ public class DecreaseGunCd : BuyItemModel, BuyItemInterface{
 		// Level 1 costs (10+5)*1*2 = 30, level 20 costs (10+100)*20*2 = 4400.
 		costForBuy = (10+countNow*5)*countNow*2;
 		Debug.Log (countNow);
-		if (goldNow > costForBuy && countNow < maxCountBuy) {
+		if (goldNow >= costForBuy && countNow < maxCountBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

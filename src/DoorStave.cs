@@ -33,6 +33,10 @@ public class DoorStave : WeaponInterface
 			tower.GetComponentInChildren<AchievementScript>().addCountUseDoor(1);
             start = false;
 	    }
+	    else
+	    {
+	        start = false;
+	    }
         timeD();
 	}
 

@@ -26,7 +26,7 @@ public class GoldFromTime : MonoBehaviour
         hours = PlayerPrefs.GetInt("saveNowHours");
         minutes = PlayerPrefs.GetInt("saveNowMinutes");
         day = PlayerPrefs.GetInt("saveNowDay");
-        saveNowDay = System.DateTime.Now.Day;
+        saveNowDay = (System.DateTime.Now - System.DateTime.MinValue).Days;
 
     }
     /// <summary>
@@ -36,14 +36,16 @@ public class GoldFromTime : MonoBehaviour
     {
         saveNowHours = System.DateTime.Now.TimeOfDay.Hours;
         saveNowMinutes = System.DateTime.Now.TimeOfDay.Minutes;
+        saveNowDay = (System.DateTime.Now - System.DateTime.MinValue).Days;
 
         if (day != saveNowDay)
         {
-            // A day change adds 24 hours, for example a claim at 23:30 and now 00:10 gives
-            // (0+24-23)*60 + (10-30) = 40 minutes; gaps longer than a day are not counted fully.
-            timeBlaBla = System.Math.Abs((saveNowHours + 24 - hours) * 60 + (saveNowMinutes - minutes));
-            // After this the same-day formula is used, so the extra 24 hours only apply for one
-            // step.
+            // Each day between adds 24 hours, for example a claim at 23:30 and now 00:10 the next
+            // day gives (0+24-23)*60 + (10-30) = 40 minutes.
+            timeBlaBla = System.Math.Abs((saveNowHours + (saveNowDay - day) * 24 - hours) * 60 + (saveNowMinutes - minutes));
+            // After this the same-day formula is used, so the saved hour moves back by the same
+            // days.
+            hours -= (saveNowDay - day) * 24;
             day = saveNowDay;
         }
             

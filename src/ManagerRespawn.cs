@@ -51,9 +51,8 @@ public class ManagerRespawn : MonoBehaviour
             // Spawns once the type's start time has passed and fewer are in play than its limit.
             if (allEnemyBeginRunTime[i] < timeNow && allEnemyCount[i] > nowInPlayEnemy[i])
             {
-                Instantiate(allEnemy[i]);
-                // Activates the prefab asset itself, not the spawned copy.
-                allEnemy[i].SetActive(true);
+                // Activates the spawned copy, so a type whose prefab is kept inactive still appears.
+                Instantiate(allEnemy[i]).SetActive(true);
                 // The next spawn of this type waits a whole number of 6 to 17 seconds.
                 allEnemyBeginRunTime[i] = allEnemyBeginRunTime[i] + Random.Range(6, 18);
 

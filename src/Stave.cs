@@ -35,7 +35,10 @@ public class Stave : WeaponInterface {
         {
             if (moveUP)
             {
-                gameObject.GetComponentInChildren<AudioSource>().Play();
+                if (!gameObject.GetComponentInChildren<AudioSource>().isPlaying)
+                {
+                    gameObject.GetComponentInChildren<AudioSource>().Play();
+                }
                 gameObject.transform.position += new Vector3(0f, speed * Time.deltaTime, 0f);
                 // The collider turns on only at the top and stays on through the slow descent.
                 if (gameObject.transform.position.y >= endPosition)

@@ -4,10 +4,10 @@ public class TimeDie
 {
 
     /// <summary>
-    /// timeDie and myModel are passed by value, so the countdown and the new model stay local to
-    /// this call.
+    /// timeDie is passed by reference, so the caller's countdown runs down; myModel is passed by
+    /// value, so the new model stays local to this call.
     /// </summary>
-    public void timeDie(BaseAllEnemyModel myModel, float timeDie , GameObject enemy)
+    public void timeDie(BaseAllEnemyModel myModel, ref float timeDie , GameObject enemy)
     {
         if( timeDie>=0f && myModel.typeEnemyNow == TypeSwitchAnimations.DIE)
         {

@@ -26,7 +26,7 @@ public class TimeNow : MonoBehaviour {
 		hours = PlayerPrefs.GetInt("saveNowHours");
 		minutes = PlayerPrefs.GetInt ("saveNowMinutes");
 		day = PlayerPrefs.GetInt ("saveNowDay");
-		saveNowDay = System.DateTime.Now.Day;
+		saveNowDay = (System.DateTime.Now - System.DateTime.MinValue).Days;
 		buttonTime.GetComponentInChildren<Button>().interactable = true;
 
 		countToPutButton = PlayerPrefs.GetInt ("countToPutButton");
@@ -42,11 +42,15 @@ public class TimeNow : MonoBehaviour {
 	void FixedUpdate(){
 		saveNowHours = System.DateTime.Now.TimeOfDay.Hours;
 		saveNowMinutes = System.DateTime.Now.TimeOfDay.Minutes;
+		saveNowDay = (System.DateTime.Now - System.DateTime.MinValue).Days;
 		if(day!=saveNowDay){
-			// Minutes since the last claim. On a different day, 24 hours are added: saved 23:30
-			// and now 00:45 gives (0+24-23)*60+15 = 75.
-			timeBlaBla = Math.Abs((saveNowHours+24 - hours)*60 + (saveNowMinutes - minutes));
-			// The new day is kept only in memory; it is saved only by SaveDate.
+			// Minutes since the last claim; the day is counted from the start of the calendar, so
+			// each day between adds 24 hours: saved 23:30 and now 00:45 the next day gives
+			// (0+24-23)*60+15 = 75.
+			timeBlaBla = Math.Abs((saveNowHours+(saveNowDay-day)*24 - hours)*60 + (saveNowMinutes - minutes));
+			// The new day is kept only in memory, with the saved hour moved back by the same days;
+			// it is saved only by SaveDate.
+			hours -= (saveNowDay-day)*24;
 			day = saveNowDay;
 		}
 		else{

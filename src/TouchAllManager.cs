@@ -5,7 +5,7 @@ public class TouchAllManager : MonoBehaviour
     public TouchInterfaceManager touchEnemy;
 
     /// <summary>
-    /// TUPSEVERAL is not handled, so it returns the previously cached handler, or null on the first
+    /// LONGTUP is not handled, so it returns the previously cached handler, or null on the first
     /// call.
     /// </summary>
     public TouchInterfaceManager getTouchEnemy(TypeDieEnemy typeDieEnemy)
@@ -25,6 +25,11 @@ public class TouchAllManager : MonoBehaviour
             case TypeDieEnemy.TUPGROUND:
                 {
                     touchEnemy = new TouchAndGround();
+                    break;
+                }
+            case TypeDieEnemy.TUPSEVERAL:
+                {
+                    touchEnemy = new TouchSeveralTup();
                     break;
                 }
 

@@ -51,7 +51,7 @@ public class UpHealPoint : BuyItemModel, BuyItemInterface{
 		goldNow = PlayerPrefs.GetInt ("gold");
 		// Level 1 costs 1*10*6 = 60, level 10 costs 10*10*15 = 1500.
 		costForBuy = countNow*10*(countNow+5);
-		if (goldNow > costForBuy && countNow < maxCountBuy) {
+		if (goldNow >= costForBuy && countNow < maxCountBuy) {
 			canBuy = true;
 			gameObject.GetComponentInChildren<Button> ().interactable = true;
 			gameObject.GetComponentInChildren<Image> ().color = Color.white;

@@ -48,6 +48,7 @@ public class MapTests
     public void WavesSpawnEnemiesThatWalkToTheTowerAndTheBossAfter90Seconds()
     {
         Map("MaxHealPoint int 1000000", true);
+        ((GameObject)Resources.Load("Enemy/MeleeWarriors")).SetActive(false);
         Host.Wait(3f);
         GameObject first = GameObject.Find("MeleeWarriors(Clone)");
         float x = first.transform.position.x;
@@ -218,6 +219,33 @@ public class MapTests
     }
 
     [Fact]
+    public void TheDoorHidesOnTimeWhenAskedAgainWithoutEnergy()
+    {
+        Map("EnergyPointTower int 1");
+        GameObject door = GameObject.Find("DoorStave");
+        door.GetComponent<WeaponInterface>().start = true;
+        Host.Frames(1);
+        Assert.True(door.GetComponent<BoxCollider2D>().enabled);
+        door.GetComponent<WeaponInterface>().start = true;
+        Host.Wait(5f);
+        Assert.False(door.GetComponent<BoxCollider2D>().enabled);
+        Assert.False(door.GetComponent<SpriteRenderer>().enabled);
+    }
+
+    [Fact]
+    public void TheBannerAndTheStavePlayTheirSoundOnceWhileRising()
+    {
+        Map("EnergyPointTower int 1");
+        GameObject banner = GameObject.Find("achUnlocked");
+        GameObject stave = GameObject.Find("Stave");
+        banner.GetComponent<AchUnlock>().start = true;
+        stave.GetComponent<WeaponInterface>().start = true;
+        Host.Frames(20);
+        Assert.InRange(banner.GetComponent<AudioSource>().time, 0.3f, 1f);
+        Assert.InRange(stave.GetComponent<AudioSource>().time, 0.3f, 1f);
+    }
+
+    [Fact]
     public void TheCatapultFiresForChestsAndKillsWhatItHits()
     {
         Map("Chest int 20");
@@ -295,6 +323,11 @@ public class MapTests
         Host.Wait(7f);
         Assert.Equal(80, PlayerPrefs.GetInt("countUseLaser"));
         Assert.True(banner.start);
+        Map("countKillNinja int 249");
+        GameObject ninja = Spawn("Enemy/Ninja", -5f);
+        Host.Tap(ninja.transform.position.x, ninja.transform.position.y);
+        Assert.Equal(250, PlayerPrefs.GetInt("countKillNinja"));
+        Assert.True(GameObject.Find("achUnlocked").GetComponent<AchUnlock>().start);
     }
 
     [Fact]

@@ -23,7 +23,7 @@ public class MenuTests
     static string LastClaim(int hoursBack)
     {
         DateTime then = DateTime.Now.AddHours(-hoursBack);
-        return "saveNowHours int " + then.Hour + ";saveNowMinutes int " + then.Minute + ";saveNowDay int " + then.Day;
+        return "saveNowHours int " + then.Hour + ";saveNowMinutes int " + then.Minute + ";saveNowDay int " + (then - DateTime.MinValue).Days;
     }
 
     [Fact]
@@ -151,7 +151,7 @@ public class MenuTests
     [Fact]
     public void ShopPricesGrowByLevelAndCapsShowTheMaxPicture()
     {
-        Menu("firstTutorial int 1;gold int 5;CountNowCoolDownAbility int 2;CountNowArrow int 10;CountNowGun int 21;CountNowHealPoint int 10;CountNowRegeneration int 41");
+        Menu("firstTutorial int 1;gold int 4;CountNowCoolDownAbility int 2;CountNowArrow int 10;CountNowGun int 21;CountNowHealPoint int 10;CountNowRegeneration int 41");
         Host.Click("ShopButton");
         Assert.Equal("200", Label("CoolDownBuyText"));
         Assert.Equal("3000", Label("CoolDownArrowBuyText"));
@@ -164,7 +164,7 @@ public class MenuTests
         Assert.Null(GameObject.Find("RegenerationBuyText"));
         Assert.Null(GameObject.Find("CoolDownBulletCountText"));
         Assert.Equal("BuyEnergy is off", Host.Click("BuyEnergy"));
-        Assert.Equal(5, PlayerPrefs.GetInt("gold"));
+        Assert.Equal(4, PlayerPrefs.GetInt("gold"));
         Assert.Equal(0, PlayerPrefs.GetInt("EnergyPointTower"));
     }
 
@@ -214,5 +214,14 @@ public class MenuTests
         Assert.Null(GameObject.Find("FreeGoldPanel"));
         Menu("firstTutorial int 1;" + LastClaim(0));
         Assert.Null(GameObject.Find("FreeGoldPanel"));
+    }
+
+    [Fact]
+    public void AClaimOnAnEarlierDayStaysDueFromStepToStep()
+    {
+        Menu("firstTutorial int 1;" + LastClaim(24));
+        Host.Frames(3);
+        Assert.True(On("HourlyRewardButton"));
+        Assert.NotNull(GameObject.Find("FreeGoldPanel"));
     }
 }

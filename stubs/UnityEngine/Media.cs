@@ -50,6 +50,12 @@ namespace UnityEngine
             get { return clip != null && Time.realtimeSinceStartup - playedAt < clip.length; }
         }
 
+        /// <summary>Seconds into the clip, 0 when it isn't playing.</summary>
+        public float time
+        {
+            get { return isPlaying ? Time.realtimeSinceStartup - playedAt : 0f; }
+        }
+
         public void Play()
         {
             playedAt = Time.realtimeSinceStartup;
