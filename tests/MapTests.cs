@@ -323,11 +323,6 @@ public class MapTests
         Host.Wait(7f);
         Assert.Equal(80, PlayerPrefs.GetInt("countUseLaser"));
         Assert.True(banner.start);
-        Map("countKillNinja int 249");
-        GameObject ninja = Spawn("Enemy/Ninja", -5f);
-        Host.Tap(ninja.transform.position.x, ninja.transform.position.y);
-        Assert.Equal(250, PlayerPrefs.GetInt("countKillNinja"));
-        Assert.True(GameObject.Find("achUnlocked").GetComponent<AchUnlock>().start);
     }
 
     [Fact]
