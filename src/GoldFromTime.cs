@@ -11,7 +11,7 @@ public class GoldFromTime : MonoBehaviour
     public int minutes ;
     public int day;
     public int goldTake;
-    float timeBlaBla;
+    float minutesSinceClaim;
     bool firstClick;
     public GameObject panel;
     public List<GameObject> allButton;
@@ -42,7 +42,7 @@ public class GoldFromTime : MonoBehaviour
         {
             // Each day between adds 24 hours, for example a claim at 23:30 and now 00:10 the next
             // day gives (0+24-23)*60 + (10-30) = 40 minutes.
-            timeBlaBla = System.Math.Abs((saveNowHours + (saveNowDay - day) * 24 - hours) * 60 + (saveNowMinutes - minutes));
+            minutesSinceClaim = System.Math.Abs((saveNowHours + (saveNowDay - day) * 24 - hours) * 60 + (saveNowMinutes - minutes));
             // After this the same-day formula is used, so the saved hour moves back by the same
             // days.
             hours -= (saveNowDay - day) * 24;
@@ -51,7 +51,7 @@ public class GoldFromTime : MonoBehaviour
             
         else
         {
-            timeBlaBla = System.Math.Abs((saveNowHours - hours) * 60 + (saveNowMinutes - minutes));
+            minutesSinceClaim = System.Math.Abs((saveNowHours - hours) * 60 + (saveNowMinutes - minutes));
             
         }
         
@@ -60,7 +60,7 @@ public class GoldFromTime : MonoBehaviour
         
 
         // More than 60 minutes away opens the reward panel.
-        if (timeBlaBla > 60)
+        if (minutesSinceClaim > 60)
         {
             // The amount is rolled only when the panel opens, so it stays fixed while shown;
             // Range(300, 1200) never reaches 1200.

@@ -13,7 +13,7 @@ public class TimeNow : MonoBehaviour {
 	public int minutes;
 	public int day;
 
-	float timeBlaBla;
+	float minutesSinceClaim;
 	public Sprite takeMoney;
 	public Sprite take5xMoney;
 	public Image moneyButton;
@@ -47,19 +47,19 @@ public class TimeNow : MonoBehaviour {
 			// Minutes since the last claim; the day is counted from the start of the calendar, so
 			// each day between adds 24 hours: saved 23:30 and now 00:45 the next day gives
 			// (0+24-23)*60+15 = 75.
-			timeBlaBla = Math.Abs((saveNowHours+(saveNowDay-day)*24 - hours)*60 + (saveNowMinutes - minutes));
+			minutesSinceClaim = Math.Abs((saveNowHours+(saveNowDay-day)*24 - hours)*60 + (saveNowMinutes - minutes));
 			// The new day is kept only in memory, with the saved hour moved back by the same days;
 			// it is saved only by SaveDate.
 			hours -= (saveNowDay-day)*24;
 			day = saveNowDay;
 		}
 		else{
-			timeBlaBla = Math.Abs((saveNowHours - hours)*60 + (saveNowMinutes - minutes));
+			minutesSinceClaim = Math.Abs((saveNowHours - hours)*60 + (saveNowMinutes - minutes));
 		}
 
-		Debug.Log (timeBlaBla);
+		Debug.Log (minutesSinceClaim);
 		// The button is enabled only after 60 minutes and once an ad is loaded.
-		if(timeBlaBla < 60 || !Ads.isLoaded()){
+		if(minutesSinceClaim < 60 || !Ads.isLoaded()){
 			buttonTime.GetComponentInChildren<Button>().interactable = false;
 			buttonTime.GetComponentInChildren<Image>().color = Color.gray;
 		} else {
