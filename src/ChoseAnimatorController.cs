@@ -25,38 +25,32 @@ public class ChoseAnimatorController : MonoBehaviour
     public RuntimeAnimatorController choseCircleMeleeWarrior()
     {
         // Int Random.Range excludes Count, so every index is valid; an empty list throws.
-        RuntimeAnimatorController animController = animControlletCircle[UnityEngine.Random.Range(0, animControlletCircle.Count)];
-        return animController;
+        return animControlletCircle[UnityEngine.Random.Range(0, animControlletCircle.Count)];
     }
 
     public RuntimeAnimatorController choseNinja()
     {
-        RuntimeAnimatorController animController = animNinja[UnityEngine.Random.Range(0, animNinja.Count)];
-        return animController;
+        return animNinja[UnityEngine.Random.Range(0, animNinja.Count)];
     }
 
     public RuntimeAnimatorController choseGiant()
     {
-        RuntimeAnimatorController animController = animGiant[UnityEngine.Random.Range(0, animGiant.Count)];
-        return animController;
+        return animGiant[UnityEngine.Random.Range(0, animGiant.Count)];
     }
 
     public RuntimeAnimatorController choseJetPack()
     {
-        RuntimeAnimatorController animController = animJetPack[UnityEngine.Random.Range(0, animJetPack.Count)];
-        return animController;
+        return animJetPack[UnityEngine.Random.Range(0, animJetPack.Count)];
     }
 
     public RuntimeAnimatorController choseMeleeWarrior()
     {
-        RuntimeAnimatorController animController = animMeleeWarrior[UnityEngine.Random.Range(0, animMeleeWarrior.Count)];
-        return animController;
+        return animMeleeWarrior[UnityEngine.Random.Range(0, animMeleeWarrior.Count)];
     }
 
     public RuntimeAnimatorController choseRobotEye()
     {
-        RuntimeAnimatorController animController = animRobotEye[UnityEngine.Random.Range(0, animRobotEye.Count)];
-        return animController;
+        return animRobotEye[UnityEngine.Random.Range(0, animRobotEye.Count)];
     }
 
     public RuntimeAnimatorController choseBossLevel()

@@ -17,32 +17,27 @@ public class ChoseSwitchAudio :MonoBehaviour{
     {
         // The int overload of Random.Range excludes the max, so every index from 0 to Count-1 can
         // be picked.
-        AudioClip returnAudio = meleeWarrior[Random.Range(0, meleeWarrior.Count)];
-        return  returnAudio;
+        return meleeWarrior[Random.Range(0, meleeWarrior.Count)];
     }
 
     public AudioClip choseGiantWarrior()
     {
-        AudioClip returnAudio = giantWarrior[Random.Range(0, giantWarrior.Count)];
-        return returnAudio;
+        return giantWarrior[Random.Range(0, giantWarrior.Count)];
     }
 
     public AudioClip choseCircleMeleeWarrior()
     {
-        AudioClip returnAudio = circleWarrior[Random.Range(0, circleWarrior.Count)];
-        return returnAudio;
+        return circleWarrior[Random.Range(0, circleWarrior.Count)];
     }
 
     public AudioClip choseBoomWarrior()
     {
-        AudioClip returnAudio = boomWarrior[Random.Range(0, boomWarrior.Count)];
-        return returnAudio;
+        return boomWarrior[Random.Range(0, boomWarrior.Count)];
     }
 
     public AudioClip choseJetPack()
     {
-        AudioClip returnAudio = jetPack[Random.Range(0, jetPack.Count)];
-        return returnAudio;
+        return jetPack[Random.Range(0, jetPack.Count)];
     }
 
 
