@@ -10,8 +10,6 @@ public class TouchAndGround : TouchInterfaceManager
     public bool touch(GameObject enemy, BaseAllEnemyModel myModel,TypeSwitchAnimations typeEnemyNow)
     {
 
-        Touch lastTouch = new Touch();
-
         foreach (Touch touch in Input.touches)
         {
             //Если палец наш
@@ -36,7 +34,6 @@ public class TouchAndGround : TouchInterfaceManager
                     enemy.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, tempCamera.z - 0.5f));
                     //Выключаем гравитацию пока держим 
                     enemy.GetComponentInChildren<Rigidbody2D>().gravityScale = 0;
-                    lastTouch = touch;
 
                 }
 

@@ -8,9 +8,6 @@ public class TouchSeveralTup : TouchInterfaceManager
     /// </summary>
     public bool touch(GameObject enemy, BaseAllEnemyModel myModel, TypeSwitchAnimations typeEnemyNow)
     {
-        bool all = true;
-        Touch lastTouch = new Touch();
-
 
         foreach (Touch touch in Input.touches)
         {
@@ -21,8 +18,6 @@ public class TouchSeveralTup : TouchInterfaceManager
 
                     vectorStart = new Vector2(touch.position.x, touch.position.y);
                    
-                    lastTouch = touch;
-                    all = false;
                     return true;
 
                 }
@@ -31,7 +26,7 @@ public class TouchSeveralTup : TouchInterfaceManager
         }
 
         // Our finger is gone or not beginning, so touchId is set to -1 unless the enemy is dying.
-        if (all && typeEnemyNow != TypeSwitchAnimations.DIE)
+        if (typeEnemyNow != TypeSwitchAnimations.DIE)
         {
            
             myModel.touchId = -1;

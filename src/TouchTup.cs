@@ -9,8 +9,6 @@ public class TouchTup : TouchInterfaceManager
     /// </summary>
     public bool touch(GameObject enemy, BaseAllEnemyModel myModel ,TypeSwitchAnimations typeEnemyNow)
     {
-        bool all = true;
-        Touch lastTouch = new Touch();
 
         //Обработка касания по экрану 
         foreach (Touch touch in Input.touches)
@@ -22,8 +20,6 @@ public class TouchTup : TouchInterfaceManager
                 if (typeEnemyNow != TypeSwitchAnimations.DIE )
                 {
 
-                    lastTouch = touch;
-                    all = false;
                     
                     return true;
 
@@ -33,7 +29,7 @@ public class TouchTup : TouchInterfaceManager
         }
         
         // A dying enemy keeps its touchId, so it is not freed mid-death.
-        if(all && typeEnemyNow != TypeSwitchAnimations.DIE)
+        if(typeEnemyNow != TypeSwitchAnimations.DIE)
         {
             myModel.touchId = -1;
             return false;

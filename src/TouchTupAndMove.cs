@@ -10,8 +10,6 @@ public class TouchTupAndMove : TouchInterfaceManager
     public bool touch(GameObject enemy , BaseAllEnemyModel myModel,TypeSwitchAnimations typeEnemyNow )
     {
 
-        Touch lastTouch = new Touch();
-
         foreach (Touch touch in Input.touches)
         {
             //Если палец наш
@@ -19,7 +17,6 @@ public class TouchTupAndMove : TouchInterfaceManager
             {
                 //Выключаем гравитацию пока держим 
                 enemy.GetComponentInChildren<Rigidbody2D>().gravityScale = 0;
-                lastTouch = touch;
 
                 myModel.switchAnimations.switchAnimation(TypeSwitchAnimations.TUP, enemy);
                 enemy.GetComponentInChildren<BaseAllEnemyInterface>().typeEnemyNow(TypeSwitchAnimations.TUP);
