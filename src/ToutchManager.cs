@@ -45,7 +45,7 @@ public class ToutchManager : MonoBehaviour
 
 
                 //Если есть объект под пальцем то записываем в локальную переменную
-                var lastRaycastHit = Physics2D.Raycast((Vector2)touchPosworld, Vector2.zero);
+                var lastRaycastHit = Physics2D.Raycast(touchPosworld, Vector2.zero);
                 // RaycastHit2D is a struct, so the null check never fails; the collider check
                 // decides the hit.
                 if (lastRaycastHit != null && lastRaycastHit.collider != null && lastRaycastHit.collider.gameObject.tag == "Enemy")
