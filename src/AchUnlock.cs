@@ -16,7 +16,7 @@ public class AchUnlock : MonoBehaviour {
         startPosition = -1;
         endPosition = 4.22f;
         speed = 6;
-        this.gameObject.transform.position = new Vector2(-2, -1);
+        this.gameObject.transform.position = new Vector2(-2, startPosition);
         moveUP = 0;
         start = false;
     }
@@ -59,7 +59,7 @@ public class AchUnlock : MonoBehaviour {
             else
             {
                 // Pins the banner at the top for as long as it is held.
-                this.gameObject.transform.position = new Vector2(-2, 4.22f);
+                this.gameObject.transform.position = new Vector2(-2, endPosition);
             }
         }
         

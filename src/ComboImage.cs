@@ -23,7 +23,7 @@ public class ComboImage : MonoBehaviour
         startPosition = -1;
         endPosition = 4.22f;
         speed = 6;
-        this.gameObject.transform.position = new Vector2(-10,-1);
+        this.gameObject.transform.position = new Vector2(-10, startPosition);
         moveUP = 0;
         start = false;
     }
@@ -70,7 +70,7 @@ public class ComboImage : MonoBehaviour
                 }
             }
             else
-                this.gameObject.transform.position = new Vector2(-10, 4.22f);
+                this.gameObject.transform.position = new Vector2(-10, endPosition);
         }
     }
 

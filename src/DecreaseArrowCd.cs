@@ -24,7 +24,7 @@ public class DecreaseArrowCd : BuyItemModel, BuyItemInterface{
 		if (text.activeSelf && textCount.activeSelf) {
 			text.GetComponentInChildren<Text> ().text = costForBuy.ToString ();
 			// Shows the remaining steps: 10 at level 1, 0 at the cap of 11.
-			textCount.GetComponentInChildren<Text> ().text = (11-countNow).ToString ();
+			textCount.GetComponentInChildren<Text> ().text = (maxCountBuy-countNow).ToString ();
 		}
 	}
 

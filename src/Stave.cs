@@ -17,7 +17,7 @@ public class Stave : WeaponInterface {
         startPosition = -2f;
         endPosition = 2.83f;
         speed = 6;
-        gameObject.transform.position = new Vector2(0.6f, -2);
+        gameObject.transform.position = new Vector2(0.6f, startPosition);
         score = 2;
         tower = GameObject.Find("Tower");
         moveUP = true;
