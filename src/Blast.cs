@@ -8,7 +8,7 @@ public class Blast : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
     public GameObject pushLaser;
@@ -18,7 +18,7 @@ public class Blast : WeaponInterface
 	void Start ()
 	{	
 	    startPosition = 21f;
-	    endPositon = 9f;
+	    endPosition = 9f;
 	    speed = 6;
 	    gameObject.transform.position = new Vector2(4.7f, 21.09f);
 	    score = 5;
@@ -53,7 +53,7 @@ public class Blast : WeaponInterface
                 gameObject.transform.position -= new Vector3(0, speed*Time.deltaTime, 0);
                 tower.GetComponentInChildren<Tower>().useWeapon = true;
                 gameObject.GetComponentInChildren<BoxCollider2D>().enabled = true;
-                if (gameObject.transform.position.y < endPositon)
+                if (gameObject.transform.position.y < endPosition)
                 {
                     // Collider is off on the way back up, so only the downward pass kills.
                     gameObject.GetComponentInChildren<BoxCollider2D>().enabled = false;

@@ -9,14 +9,14 @@ public class Bomb : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
 
 	void Start ()
 	{	
 	   
-	    endPositon = 2.2f;
+	    endPosition = 2.2f;
 	    speed = 10;
         // Integer Range excludes the upper bound, so x is -12 to 6.
         gameObject.transform.position = new Vector2(Random.Range(-12, 7), 16);
@@ -33,7 +33,7 @@ public class Bomb : WeaponInterface
         // Energy is only checked, not spent, until the drop finishes.
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1)
         {
-            if (gameObject.transform.position.y > endPositon)
+            if (gameObject.transform.position.y > endPosition)
             {
                 gameObject.transform.position += new Vector3(0, -speed * Time.deltaTime, 0);
                 tower.GetComponentInChildren<Tower>().useWeapon = true;

@@ -8,14 +8,14 @@ public class Bulava : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
 
 	void Start ()
 	{	
 	    startPosition = 16.5f;
-	    endPositon = -16.5f;
+	    endPosition = -16.5f;
 	    speed = 10;
         gameObject.transform.position = new Vector2(startPosition, 8);
 	    score = 1;
@@ -31,7 +31,7 @@ public class Bulava : WeaponInterface
         // Starting with no energy cancels the request instead of waiting.
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1)
         {
-            if (gameObject.transform.position.x > endPositon)
+            if (gameObject.transform.position.x > endPosition)
             {
                 gameObject.transform.position += new Vector3(-speed * Time.deltaTime, 0, 0);
                 tower.GetComponentInChildren<Tower>().useWeapon = true;

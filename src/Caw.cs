@@ -8,14 +8,14 @@ public class Caw : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
 
 	void Start ()
 	{	
 	    startPosition = 22f;
-	    endPositon = -16.5f;
+	    endPosition = -16.5f;
 	    speed = 10;
         gameObject.transform.position = new Vector2(startPosition, 5.3f);
 	    score = 1;
@@ -30,7 +30,7 @@ public class Caw : WeaponInterface
     {
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1)
         {
-            if (gameObject.transform.position.x > endPositon)
+            if (gameObject.transform.position.x > endPosition)
             {
                 gameObject.transform.position += new Vector3(-speed * Time.deltaTime, 0, 0);
                 tower.GetComponentInChildren<Tower>().useWeapon = true;

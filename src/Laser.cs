@@ -7,14 +7,14 @@ using UnityEngine;
 public class Laser : WeaponInterface {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
     public GameObject pushLaser;
     // Use this for initialization
     void Start() {
         startPosition = 18f;
-        endPositon = -16.5f;
+        endPosition = -16.5f;
         speed = 6;
         gameObject.transform.position = new Vector2(startPosition, 11.75f);
         score = 5;
@@ -33,7 +33,7 @@ public class Laser : WeaponInterface {
         // If start is false or energy is below 1, start is cleared and the laser stays where it
         // is, with no energy charged.
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1) {
-            if (gameObject.transform.position.x > endPositon)
+            if (gameObject.transform.position.x > endPosition)
             {
                 gameObject.transform.position += new Vector3(-speed * Time.deltaTime, 0f);
                 // Past x=7 the laser and push_laser start killing. useWeapon is set false, which

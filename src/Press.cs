@@ -7,7 +7,7 @@ using UnityEngine;
 public class Press : WeaponInterface {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
     public bool moveUP;
@@ -15,11 +15,11 @@ public class Press : WeaponInterface {
     void Start()
     {
         startPosition = 8.25f;
-        endPositon = 25f;
+        endPosition = 25f;
         speed = 20;
-        // Starts one unit under endPositon, so the first descent of 15.75 units takes about 0.8
+        // Starts one unit under endPosition, so the first descent of 15.75 units takes about 0.8
         // seconds.
-        gameObject.transform.position = new Vector2(1.75f, endPositon - 1);
+        gameObject.transform.position = new Vector2(1.75f, endPosition - 1);
         score = 2;
         tower = GameObject.Find("Tower");
         moveUP = true;
@@ -50,7 +50,7 @@ public class Press : WeaponInterface {
             else
             {
                 gameObject.transform.position += new Vector3(0f, speed * Time.deltaTime, 0f);
-                if (gameObject.transform.position.y > endPositon)
+                if (gameObject.transform.position.y > endPosition)
                 {
                     moveUP = true;
                     tower.GetComponentInChildren<Tower>().minusENergyPoint(1);

@@ -4,7 +4,7 @@ public class Rocket : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
     private int p;
@@ -12,7 +12,7 @@ public class Rocket : WeaponInterface
     void Start()
     {
         startPosition = 22f;
-        endPositon = -16.5f;
+        endPosition = -16.5f;
         speed = 12;
         gameObject.transform.position = new Vector2(startPosition, 2f);
         score = 1;
@@ -32,7 +32,7 @@ public class Rocket : WeaponInterface
     {
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1)
         {
-            if (gameObject.transform.position.x > endPositon)
+            if (gameObject.transform.position.x > endPosition)
             {
                 // At speed 12 the 38.5-unit flight takes about 3.2 seconds. With p=5 the rocket
                 // climbs about 16 units.

@@ -8,14 +8,14 @@ public class Saw : WeaponInterface
 {
     private int speed;
     private float startPosition;
-    private float endPositon;
+    private float endPosition;
     private int score;
     private GameObject tower;
     // Use this for initialization
     void Start()
     {
         startPosition = 16.5f;
-        endPositon = -16.5f;
+        endPosition = -16.5f;
         speed = 10;
         gameObject.transform.position = new Vector2(startPosition, 3f);
         score = 1;
@@ -33,7 +33,7 @@ public class Saw : WeaponInterface
         // With energy below 1, start is cleared and the saw halts in place, uncharged.
         if (start && tower.GetComponentInChildren<Tower>().energyPointTower >= 1)
         {
-            if (gameObject.transform.position.x > endPositon)
+            if (gameObject.transform.position.x > endPosition)
             {
                 gameObject.transform.position += new Vector3(-speed * Time.deltaTime, 0f, 0f);
                 // useWeapon stays true while rolling, so other weapons remain available.
