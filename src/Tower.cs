@@ -45,7 +45,7 @@ public class Tower : MonoBehaviour
     public bool useWeapon;
     public List<GameObject> weaponButton;
 
-    private ManagerRespawn managerRespaw;
+    private ManagerRespawn managerRespawn;
 
     private EnemyAttackManager attackManager;
 
@@ -53,7 +53,7 @@ public class Tower : MonoBehaviour
 	void Start ()
 	{
 	    // Must run before levelBonus and before any label write, since it loads the values shown
-	    // and finds managerRespaw and textLevel.
+	    // and finds managerRespawn and textLevel.
 	    initData();
 	    attackManager = new EnemyAttackManager();
 	    lootImage = GameObject.Find("Loot");
@@ -149,7 +149,7 @@ public class Tower : MonoBehaviour
         {
             levelTower = 30;
             textLevel.GetComponentInChildren<Text>().text = levelTower.ToString();
-            managerRespaw.difficult(30);
+            managerRespawn.difficult(30);
         }
         PlayerPrefs.SetInt("scoreForGame", scoreForGame);
         
@@ -249,7 +249,7 @@ public class Tower : MonoBehaviour
             {
                 levelTower = i;
                 textLevel.GetComponentInChildren<Text>().text = levelTower.ToString();
-                managerRespaw.difficult(levelTower);
+                managerRespawn.difficult(levelTower);
                 PlayerPrefs.SetInt("LevelTower", levelTower);
                 break;
             }
@@ -283,7 +283,7 @@ public class Tower : MonoBehaviour
         textLevel = GameObject.Find("textLevel");
         regeneration = PlayerPrefs.GetInt("Regeneration");
         // Must be found before needExpForLevel, which calls difficult on it.
-        managerRespaw = (ManagerRespawn) FindObjectOfType(typeof(ManagerRespawn));
+        managerRespawn = (ManagerRespawn) FindObjectOfType(typeof(ManagerRespawn));
         needExpForLevel();
         // Each session starts at full health; current HP is not saved.
         healPointTower = maxHealPoint;
@@ -292,13 +292,13 @@ public class Tower : MonoBehaviour
         allText[0].GetComponentInChildren<Text>().text = healPointTower + "/" + maxHealPoint.ToString();
         if (levelTower < 29)
         {
-            managerRespaw.difficult(levelTower);
+            managerRespawn.difficult(levelTower);
         }
         else
         {
             levelTower = 30;
             textLevel.GetComponentInChildren<Text>().text = levelTower.ToString();
-            managerRespaw.difficult(30);
+            managerRespawn.difficult(30);
         }
 
     }//All data for player
