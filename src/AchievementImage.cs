@@ -82,13 +82,13 @@ public class AchievementImage : MonoBehaviour
     }
 
     //Get score for third Levle
-    public Sprite getgetscoreForLevleSnow(int value)
+    public Sprite getscoreForLevleSnow(int value)
     {
         return scoreForLevleSnow[value];
     }
 
     //Get score for fourth Levle
-    public Sprite getgetscoreForLevleHell(int value)
+    public Sprite getscoreForLevleHell(int value)
     {
         return scoreForLevleHell[value];
     }

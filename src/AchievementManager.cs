@@ -161,9 +161,9 @@ public class AchievementManager : MonoBehaviour {
 		case 9:
 			int maxScoreForlevelSnow = PlayerPrefs.GetInt ("maxScoreForlevelSnow");
 			if (maxScoreForlevelSnow >= 20000) {
-				baseSprite.sprite = achievementImage.getgetscoreForLevleSnow (1);
+				baseSprite.sprite = achievementImage.getscoreForLevleSnow (1);
 			} else {
-				baseSprite.sprite = achievementImage.getgetscoreForLevleSnow (0);
+				baseSprite.sprite = achievementImage.getscoreForLevleSnow (0);
 			}
 			break;
 		case 10:
@@ -177,9 +177,9 @@ public class AchievementManager : MonoBehaviour {
 		case 11:
 			int maxScoreForlevelHell = PlayerPrefs.GetInt ("maxScoreForlevelHell");
 			if (maxScoreForlevelHell >= 40000) {
-				baseSprite.sprite = achievementImage.getgetscoreForLevleHell (1);
+				baseSprite.sprite = achievementImage.getscoreForLevleHell (1);
 			} else {
-				baseSprite.sprite = achievementImage.getgetscoreForLevleHell (0);
+				baseSprite.sprite = achievementImage.getscoreForLevleHell (0);
 			}
 			break;
 		case 12:
