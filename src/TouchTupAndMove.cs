@@ -39,7 +39,7 @@ public class TouchTupAndMove : TouchInterfaceManager
 
                     // Force comes from the clamped swipe delta times 100, so each axis is at most
                     // 400; for example a delta of (10, -2) gives (400, -200).
-                    enemy.GetComponentInChildren<BaseAllEnemyInterface>().addForce(DragonForce(touch.deltaPosition) * 100);
+                    enemy.GetComponentInChildren<BaseAllEnemyInterface>().addForce(ClampForce(touch.deltaPosition) * 100);
                     // Clears velocity so only the new force acts while the enemy follows the
                     // finger.
                     enemy.GetComponentInChildren<Rigidbody2D>().velocity = new Vector2(0, 0);
@@ -68,7 +68,7 @@ public class TouchTupAndMove : TouchInterfaceManager
     /// <summary>
     /// Clamps each axis to the range -4 to 4 so a fast swipe can't launch the enemy too far.
     /// </summary>
-    private Vector2 DragonForce(Vector2 deltaPositionK) {
+    private Vector2 ClampForce(Vector2 deltaPositionK) {
         deltaPosition = deltaPositionK;
         if ( deltaPosition.x > 4 ){ deltaPosition.x = 4; }
         if ( deltaPosition.x < -4) { deltaPosition.x = -4; }
