@@ -17,7 +17,7 @@ public static class Host
     {
         Scenes.Register();
         Engine.sceneLoaded += (index, known) =>
-            screen.WriteLine(known ? "scene " + index : "scene " + index + " has no builder yet");
+            screen.WriteLine(known ? "scene " + index : "scene " + index + " has no builder");
     }
 
     /// <summary>A fresh start: prefs from the file (none: in memory only), the seed, no input, scene 0.</summary>

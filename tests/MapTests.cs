@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9-18 through the example's map scenes, started from a prefs file written for each test.</summary>
+/// <summary>The level side through the example's map scenes, started from a prefs file written for each test.</summary>
 public class MapTests
 {
     static void Map(string prefs, bool waves = false)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 2-8 through the example's scene 6, started from a prefs file written for each test.</summary>
+/// <summary>The menu side through the example's scene 6, started from a prefs file written for each test.</summary>
 public class MenuTests
 {
     static void Menu(string prefs)
